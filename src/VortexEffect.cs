@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu ("Image Effects/Displacement/Vortex")]
+public class VortexEffect : ImageEffectBase
+{
+	/// <summary>
+	/// Default radius 0.4 is wider than the twirl's 0.3; angle and center match.
+	/// </summary>
+	public Vector2 radius = new Vector2 (0.4F, 0.4F);
+	public float angle = 50;
+	public Vector2 center = new Vector2 (0.5F, 0.5F);
+
+	private void OnRenderImage (RenderTexture source, RenderTexture destination)
+	{
+		ImageEffects.RenderDistortion (material, source, destination, angle, center, radius);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class btMissaoExplorerSair : MonoBehaviour {
+    public GameObject chamador;
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+    /// <summary>
+    /// Plays the open animation backwards from its end to close the screen, then shows the button
+    /// that opened it.
+    /// </summary>
+    void OnMouseDown()
+    {
+        animation["TelaAbrir"].speed = -1;
+        animation["TelaAbrir"].time = animation["TelaAbrir"].length;
+        animation.Play("TelaAbrir");
+        chamador.SetActive(true);
+    }
+}
