@@ -28,6 +28,7 @@ public enum Ferr2D_LoopMode
     Stop,
     Loop,
     Next,
+    Once,
 }
 
 public interface Ferr2D_IPath

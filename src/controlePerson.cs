@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Jetpack control: while Propulsao is positive the robot is pushed up, otherwise it falls.
+/// Jetpack control: while the thrust input (ControlTiro.Propulsao) is held the robot is pushed up, otherwise it falls.
 /// </summary>
 public class controlePerson : ControlTiro {
         
@@ -48,7 +48,7 @@ public class controlePerson : ControlTiro {
         if (ControlesAtivados && !desligarControles)
         {
             TbAtivada = false;
-            if (Propulsao > 0)
+            if (base.Propulsao())
             {                
                 voar();
             }

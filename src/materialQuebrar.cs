@@ -13,12 +13,12 @@ public class materialQuebrar : MonoBehaviour {
         
 	}
     /// <summary>
-    /// Adds ptGanhos to movCam.pontosFase and spawns the shard effect at z = 22; Destroy only takes
+    /// Adds ptGanhos to mostrarPontos.pontos and spawns the shard effect at z = 22; Destroy only takes
     /// effect at frame end, so transform is still readable below.
     /// </summary>
     public void destruir()
     {
-        Destroy(gameObject); movCam.pontosFase += ptGanhos;
+        Destroy(gameObject); mostrarPontos.pontos += ptGanhos;
         GameObject estilhacoTmp = (GameObject)Instantiate(estilhaco);
         Vector3 x = transform.position; x.z = 22; 
         estilhacoTmp.transform.position= x;

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MonstroMarronEstiloMosca : Monstro {
+
+	public void Morrer(){
+		Destruir();
+	}
+}

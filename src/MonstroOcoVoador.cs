@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MonstroOcoVoador : Monstro {
+
+	public void Morrer(){
+		Destruir();
+	}
+}
