@@ -91,6 +91,13 @@ namespace UnityEngine
 		public static void Clicar(GameObject go) { Mensagem(go, "OnMouseDown", null); }
 		public static void Evento(GameObject go, string metodo) { Mensagem(go, metodo, null); }
 		public static void Evento(GameObject go, string metodo, object valor) { Mensagem(go, metodo, valor); }
+		/// <summary>An engine message with several arguments (OnRenderImage's source and destination).</summary>
+		public static void Evento(GameObject go, string metodo, object[] valores)
+		{
+			if (!go || !go.activeInHierarchy) return;
+			foreach (Component c in go.componentes.ToArray())
+				if (c is MonoBehaviour m && !m.destruido) Invocar(m, metodo, valores);
+		}
 
 		/// <summary>A collision between two bodies: each side gets OnCollisionEnter2D with the other.</summary>
 		public static void Colidir(GameObject a, GameObject b, Vector2 velocidadeRelativa)
@@ -149,7 +156,7 @@ namespace UnityEngine
 				novo = false;
 				foreach (GameObject g in Ativos())
 					foreach (Component c in g.componentes.ToArray())
-						if (c is MonoBehaviour m && m.acordado && !m.iniciado && m.enabled && !m.destruido)
+						if (c is MonoBehaviour m && m.acordado && !m.iniciado && m.enabled && !m.destruido && g.activeInHierarchy)
 						{
 							m.iniciado = true; novo = true;
 							Chamar(m, "Start", null);
@@ -264,22 +271,25 @@ namespace UnityEngine
 
 		// ----- messages -----
 		static readonly Dictionary<string, MethodInfo> metodos = new Dictionary<string, MethodInfo>();
-		static MethodInfo Metodo(Type t, string nome)
+		static MethodInfo Metodo(Type t, string nome, int maximo)
 		{
-			string chave = t.FullName + "." + nome;
+			string chave = t.FullName + "." + nome + "/" + maximo;
 			MethodInfo mi;
 			if (metodos.TryGetValue(chave, out mi)) return mi;
 			for (Type b = t; b != null && b != typeof(MonoBehaviour) && mi == null; b = b.BaseType)
 				foreach (MethodInfo m in b.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (m.Name == nome && m.GetParameters().Length <= 1) { mi = m; break; }
+					if (m.Name == nome && m.GetParameters().Length <= maximo) { mi = m; break; }
 			metodos[chave] = mi;
 			return mi;
 		}
-		internal static void Chamar(MonoBehaviour m, string nome, object valor)
+		internal static void Chamar(MonoBehaviour m, string nome, object valor) { Invocar(m, nome, new object[] { valor }); }
+		static void Invocar(MonoBehaviour m, string nome, object[] valores)
 		{
-			MethodInfo mi = Metodo(m.GetType(), nome);
+			MethodInfo mi = Metodo(m.GetType(), nome, valores.Length);
 			if (mi == null) return;
-			try { mi.Invoke(m, mi.GetParameters().Length == 0 ? null : new object[] { valor }); }
+			object[] argumentos = new object[mi.GetParameters().Length];
+			Array.Copy(valores, argumentos, argumentos.Length);
+			try { mi.Invoke(m, argumentos.Length == 0 ? null : argumentos); }
 			catch (TargetInvocationException e) { Reportar(e.InnerException); }
 		}
 		internal static void Mensagem(GameObject go, string nome, object valor)

@@ -145,6 +145,7 @@ namespace UnityEngine
 		public void SetFloat(string nome, float v) { valores[nome] = v; }
 		public void SetVector(string nome, Vector4 v) { valores[nome] = v; }
 		public float GetFloat(string nome) { object v; return valores.TryGetValue(nome, out v) ? (float)v : 0; }
+		public Vector4 GetVector(string nome) { object v; return valores.TryGetValue(nome, out v) ? (Vector4)v : new Vector4(); }
 	}
 
 	public struct Vector4
