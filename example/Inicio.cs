@@ -61,10 +61,10 @@ public static class Inicio
 		p.loop = false; p.duration = 1;
 		return p;
 	}
-	static Transform[] Posicoes(Transform pai)
+	static Transform[] Posicoes(Transform pai, int casas)
 	{
-		Transform[] t = new Transform[4];
-		for (int i = 0; i < 4; i++) t[i] = Obj("pos" + i, pai, new Vector3(i, 0, 0)).transform;
+		Transform[] t = new Transform[casas];
+		for (int i = 0; i < casas; i++) t[i] = Obj("pos" + i, pai, new Vector3(i, 0, 0)).transform;
 		return t;
 	}
 	static GameObject Camera(Vector3 pos)
@@ -75,12 +75,12 @@ public static class Inicio
 		cam.AddComponent<AudioListener>();
 		return cam;
 	}
-	/// <summary>A score board: four digit slots and, for the tally, the three medal icons.</summary>
-	static GameObject Placar(string nome, Transform pai, bool icones)
+	/// <summary>A score board: its digit slots (five for a total) and, for the tally, the three medal icons.</summary>
+	static GameObject Placar(string nome, Transform pai, bool icones, int casas)
 	{
 		GameObject g = Obj(nome, pai, Vector3.zero);
 		PontosMenu p = g.AddComponent<PontosMenu>();
-		p.posicoes = Posicoes(g.transform);
+		p.posicoes = Posicoes(g.transform, casas);
 		p.icones = icones ? new[] { Obj("icCheck", g.transform, Vector3.zero), Obj("icMonstros", g.transform, Vector3.zero), Obj("icPrecisao", g.transform, Vector3.zero) } : new GameObject[0];
 		return g;
 	}
@@ -109,9 +109,9 @@ public static class Inicio
 		Som(icone, 0.3f);
 		Anim(icone, "iconeAparecer", "iconeSair");
 		AbrirFase a = icone.AddComponent<AbrirFase>();
-		a.placar = Placar("placar", icone.transform, false);
+		a.placar = Placar("placar", icone.transform, false, 5);
 		a.placar.SetActive(false);
-		a.IdFase = Placar("IdFase", icone.transform, false);
+		a.IdFase = Placar("IdFase", icone.transform, false, 4);
 		a.IdFase.GetComponent<PontosMenu>().mostrarAtivado = false;
 		a.IdFase.SetActive(false);
 		a.pontos = a.IdFase.GetComponent<PontosMenu>();
@@ -226,6 +226,7 @@ public static class Inicio
 		GameObject btCk = Prefab("btCheckpoint");
 		btCk.AddComponent<btCkeckpoint>();
 		listaCheckpoints.AddComponent<MenuCheckpoints>().btCheckPoint_ = btCk;
+		Obj("BtReiniciarFase", listaCheckpoints.transform, Vector3.zero);
 		Engine.Prefab(listaCheckpoints);
 		string[] nomes = { "Menu_BT", "BtReiniciarFase", "BtMenu", "BtVoltar", "BtOpcoesReiniciar" };
 		mc.bts = new MenuBtReinicar[nomes.Length];
@@ -241,8 +242,8 @@ public static class Inicio
 			mc.bts[i] = m;
 		}
 		for (int i = 1; i <= 4; i++) Obj("pointsAd0" + i, menu.transform, new Vector3(0, 3 - i, 0));
-		mc.placarPontos = Engine.Prefab(Placar("PontosMenu", null, true));
-		mc.placarTotal = Engine.Prefab(Placar("PontosMenuTotal", null, false));
+		mc.placarPontos = Engine.Prefab(Placar("PontosMenu", null, true, 4));
+		mc.placarTotal = Engine.Prefab(Placar("PontosMenuTotal", null, false, 5));
 		return Engine.Prefab(menu);
 	}
 

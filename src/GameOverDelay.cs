@@ -10,6 +10,7 @@ public class GameOverDelay : MonoBehaviour {
 	void LateUpdate () {
 		if(t<=0){
 			GameObject.Find("btPause").GetComponent<btPauseGame>().Menu();
+			MenuControler.pause = true;
 			Destroy(this);
 		}else{
 			t -= Time.deltaTime;
