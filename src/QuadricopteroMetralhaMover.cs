@@ -98,6 +98,7 @@ public class QuadricopteroMetralhaMover : DestroyInimigos {
     void finaliza()
     {
         print("finalizando " + alvoAtual);
+        BDfases.LiberarFase(Application.loadedLevelName);
         GameObject g = (GameObject)Instantiate(menu);
         g.transform.parent = GameObject.Find("Main Camera").transform;
         g.transform.localPosition = new Vector3(0f, 0f, 2f);

@@ -21,6 +21,7 @@ namespace UnityEngine
 		public void AddForce(Vector2 f) { AddForce(f, ForceMode2D.Force); }
 		public void AddForce(Vector2 f, ForceMode2D modo)
 		{
+			if (!gameObject.activeInHierarchy) return;
 			if (modo == ForceMode2D.Impulse) { if (!isKinematic) velocity += f / mass; }
 			else forca += f;
 		}
