@@ -169,9 +169,9 @@ public static class Inicio
 		robo.Propulsor = Som(Obj("Propulsor", person.transform, Vector3.zero), 1);
 		robo.Propulsor.loop = true;
 
-		Obj("FumacaPropulsor", person.transform, new Vector3(-1, 0, 0)).AddComponent<TrailRenderer>();
-		Obj("FumacaBranca", person.transform, new Vector3(-1, -1, 0)).AddComponent<ParticleSystem>();
-		Obj("FumacaFogo", person.transform, new Vector3(-1, -1, 0)).AddComponent<ParticleSystem>();
+		Obj("FumacaPropulsor", corpo.transform, new Vector3(-1, 0, 0)).AddComponent<TrailRenderer>();
+		Obj("FumacaBranca", corpo.transform, new Vector3(-1, -1, 0)).AddComponent<ParticleSystem>();
+		Obj("FumacaFogo", corpo.transform, new Vector3(-1, -1, 0)).AddComponent<ParticleSystem>();
 		Anim(Obj("Protecao1", corpo.transform, Vector3.zero), "AbrirProtecao1");
 		Anim(Obj("Protecao2", corpo.transform, Vector3.zero), "AbrirProtecao2");
 		Obj("btPular", null, Vector3.zero).AddComponent<controlePerson>();

@@ -87,8 +87,7 @@ public class VeiculosTestes : Base
 		Engine.Gatilho(b.gameObject, BolaFogo());
 		Engine.Frame();
 		Assert.True(!b && person.activeSelf);
-		// Space held with Person hidden: the jetpack finds no smoke (children of Person).
-		Assert.All(Engine.Erros, e => Assert.Contains("controlePerson", e.StackTrace));
+		Assert.Empty(Engine.Erros);
 	}
 
 	[Fact]
