@@ -92,19 +92,23 @@ namespace UnityEngine
 		public static void Evento(GameObject go, string metodo) { Mensagem(go, metodo, null); }
 		public static void Evento(GameObject go, string metodo, object valor) { Mensagem(go, metodo, valor); }
 
-		/// <summary>A collision between two bodies: each side gets OnCollisionEnter2D with the other.</summary>
+		/// <summary>A collision between two bodies: each side gets OnCollisionEnter2D with the other, in the fixed step (deltaTime is its).</summary>
 		public static void Colidir(GameObject a, GameObject b, Vector2 velocidadeRelativa)
 		{
+			float d = Time.deltaTime; Time.deltaTime = Time.fixedDeltaTime;
 			Mensagem(a, "OnCollisionEnter2D", new Collision2D(b, velocidadeRelativa));
 			Mensagem(b, "OnCollisionEnter2D", new Collision2D(a, velocidadeRelativa));
+			Time.deltaTime = d;
 		}
-		/// <summary>Two colliders overlapping, one a trigger: each side gets the message with the other's collider.</summary>
+		/// <summary>Two colliders overlapping, one a trigger: each side gets the message with the other's collider, in the fixed step.</summary>
 		public static void Gatilho(GameObject a, GameObject b) { Gatilho(a, b, "OnTriggerEnter2D"); }
 		public static void Gatilho(GameObject a, GameObject b, string mensagem)
 		{
 			Collider2D ca = a.collider2D, cb = b.collider2D;
+			float d = Time.deltaTime; Time.deltaTime = Time.fixedDeltaTime;
 			Mensagem(a, mensagem, cb);
 			Mensagem(b, mensagem, ca);
+			Time.deltaTime = d;
 		}
 
 		public static GameObject[] Objetos() { return cena.FindAll(g => g).ToArray(); }
@@ -211,14 +215,7 @@ namespace UnityEngine
 			if (o.destruido) return;
 			if (o is GameObject go)
 			{
-				foreach (GameObject g in Hierarquia(go))
-				{
-					foreach (Component c in g.componentes.ToArray())
-						if (c is MonoBehaviour m && m.acordado) Chamar(m, "OnDestroy", null);
-					foreach (Component c in g.componentes) c.destruido = true;
-					g.destruido = true;
-					cena.Remove(g);
-				}
+				ApagarObjeto(go);
 				if (go.transform.parent != null) go.transform.parent.filhos.Remove(go.transform);
 			}
 			else if (o is Component c && !(c is Transform))
@@ -227,6 +224,17 @@ namespace UnityEngine
 				c.destruido = true;
 				c.gameObject.componentes.Remove(c);
 			}
+		}
+
+		/// <summary>OnDestroy first, then the children still attached (one may have been set loose in it).</summary>
+		static void ApagarObjeto(GameObject g)
+		{
+			foreach (Component c in g.componentes.ToArray())
+				if (c is MonoBehaviour m && m.acordado) Chamar(m, "OnDestroy", null);
+			foreach (Component c in g.componentes) c.destruido = true;
+			g.destruido = true;
+			cena.Remove(g);
+			foreach (Transform f in g.transform.filhos.ToArray()) ApagarObjeto(f.gameObject);
 		}
 
 		static void TrocarCena()

@@ -68,6 +68,11 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(t, true);
 			c.gameObject = this;
+			// The serializer never leaves a script's public array or list null: a new component gets empty ones.
+			for (Type b = t; c is MonoBehaviour && b != typeof(MonoBehaviour); b = b.BaseType)
+				foreach (FieldInfo f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+					if (f.GetValue(c) == null && (f.FieldType.IsArray || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)))
+						f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
 			componentes.Add(c);
 			Engine.Novo(c);
 			return c;
