@@ -119,7 +119,6 @@ namespace UnityEngine
 		public static void SetInt(string chave, int v) { Gravar(chave, v); }
 		public static void SetFloat(string chave, float v) { Gravar(chave, v); }
 		public static void SetString(string chave, string v) { Gravar(chave, v); }
-		public static bool HasKey(string chave) { return Valores().ContainsKey(chave); }
 		public static void DeleteAll() { valores = new Dictionary<string, object>(); lido = arquivo; if (File.Exists(arquivo)) File.Delete(arquivo); }
 	}
 

@@ -171,8 +171,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public Color(float r, float g, float b) : this(r, g, b, 1) { }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
-		public static Color black { get { return new Color(0, 0, 0, 1); } }
-		public static Color green { get { return new Color(0, 1, 0, 1); } }
 		public static Color Lerp(Color a, Color b, float t)
 		{
 			t = Mathf.Clamp01(t);
@@ -196,19 +194,11 @@ namespace UnityEngine
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0, 1); }
-		public static float Abs(float v) { return Math.Abs(v); }
-		public static float Sin(float v) { return (float)Math.Sin(v); }
-		public static float Cos(float v) { return (float)Math.Cos(v); }
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float MoveTowards(float a, float b, float passo) { return Math.Abs(b - a) <= passo ? b : a + Math.Sign(b - a) * passo; }
 	}
 
 	public static class Random
 	{
 		static readonly System.Random gerador = new System.Random();
-		/// <summary>A float in [min, max]; an int in [min, max).</summary>
-		public static float Range(float min, float max) { return min + (float)gerador.NextDouble() * (max - min); }
-		public static int Range(int min, int max) { return max <= min ? min : gerador.Next(min, max); }
 		public static float value { get { return (float)gerador.NextDouble(); } }
 		public static Vector3 insideUnitSphere
 		{

@@ -73,16 +73,12 @@ namespace UnityEngine
 		public float speed = 1;
 		public float length;
 		public bool enabled;
-		public WrapMode wrapMode;
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
-
-	/// <summary>Clips by name; a playing clip's time runs with its speed and stops at either end unless it loops.</summary>
+	/// <summary>Clips by name; a playing clip's time runs with its speed and stops (rewound) past either end.</summary>
 	public class Animation : Behaviour, Relogio, IEnumerable
 	{
 		List<AnimationState> estados = new List<AnimationState>();
-		public bool playAutomatically = true;
 		public AnimationState this[string nome]
 		{
 			get { foreach (AnimationState s in estados) if (s.name == nome) return s; return null; }
@@ -107,7 +103,7 @@ namespace UnityEngine
 		internal override void Copiado()
 		{
 			List<AnimationState> l = new List<AnimationState>();
-			foreach (AnimationState s in estados) l.Add(new AnimationState { name = s.name, time = s.time, speed = s.speed, length = s.length, enabled = s.enabled, wrapMode = s.wrapMode });
+			foreach (AnimationState s in estados) l.Add(new AnimationState { name = s.name, time = s.time, speed = s.speed, length = s.length, enabled = s.enabled });
 			estados = l;
 		}
 		void Relogio.Passo(float dt)
@@ -117,8 +113,7 @@ namespace UnityEngine
 			{
 				if (!s.enabled) continue;
 				s.time += dt * s.speed;
-				if (s.wrapMode == WrapMode.Loop) { if (s.length > 0) { s.time %= s.length; if (s.time < 0) s.time += s.length; } }
-				else if (s.time > s.length || s.time < 0) { s.enabled = false; s.time = 0; }
+				if (s.time > s.length || s.time < 0) { s.enabled = false; s.time = 0; }
 			}
 		}
 	}
@@ -192,10 +187,9 @@ namespace UnityEngine
 	{
 		public static Color color = Color.white;
 		public static int depth;
-		public static readonly List<Rect> desenhos = new List<Rect>();
 		public static bool Button(Rect r, string texto) { return Input.cliqueGui && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)); }
 		public static bool Button(Rect r, Texture t) { return Button(r, ""); }
-		public static void DrawTexture(Rect r, Texture t) { desenhos.Add(r); }
+		public static void DrawTexture(Rect r, Texture t) { }
 	}
 
 	public static class Graphics

@@ -8,7 +8,7 @@ namespace UnityEngine
 
 	public class Rigidbody2D : Component, Corpo
 	{
-		public static readonly Vector2 gravidade = new Vector2(0, -9.81f);
+		static readonly Vector2 gravidade = new Vector2(0, -9.81f);
 		public float mass = 1;
 		public Vector2 velocity;
 		public float gravityScale = 1;
@@ -122,7 +122,7 @@ namespace UnityEngine
 				float t = (centro.z - r.origin.z) / r.direction.z;
 				if (t < 0 || t > distancia) continue;
 				Vector3 p = r.origin + r.direction * t;
-				if (Mathf.Abs(p.x - centro.x) <= Mathf.Abs(tam.x) / 2 && Mathf.Abs(p.y - centro.y) <= Mathf.Abs(tam.y) / 2 && t < melhor)
+				if (System.Math.Abs(p.x - centro.x) <= System.Math.Abs(tam.x) / 2 && System.Math.Abs(p.y - centro.y) <= System.Math.Abs(tam.y) / 2 && t < melhor)
 				{
 					melhor = t;
 					hit.collider = c; hit.point = p;
