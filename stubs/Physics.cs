@@ -38,15 +38,18 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>A 3D body that only turns, with the engine's default angular drag (0.05) and top angular speed (7 rad/s).</summary>
 	public class Rigidbody : Component, Corpo
 	{
+		const float arrasto = 0.05f, maximo = 7;
 		public float mass = 1;
 		public Vector3 angularVelocity;
 		Vector3 torque;
 		public void AddTorque(float x, float y, float z) { torque += new Vector3(x, y, z); }
 		void Corpo.Passo(float dt)
 		{
-			angularVelocity += torque / mass * dt;
+			angularVelocity = (angularVelocity + torque / mass * dt) / (1 + dt * arrasto);
+			if (angularVelocity.magnitude > maximo) angularVelocity = angularVelocity.normalized * maximo;
 			torque = Vector3.zero;
 			Vector3 graus = angularVelocity * (Mathf.Rad2Deg * dt);
 			if (graus != Vector3.zero) transform.rotation = Quaternion.Euler(graus) * transform.rotation;

@@ -297,6 +297,8 @@ public class MundoTestes : Base
 		Assert.Equal(315, eixo.transform.localEulerAngles.z, 1);
 		Assert.Equal(10, e.pts[0].transform.eulerAngles.z, 1);
 		Assert.True(moinho.rigidbody.angularVelocity.z < 0 && moinho.transform.eulerAngles.z > 0);
+		Quadros(900);
+		Assert.InRange(moinho.rigidbody.angularVelocity.magnitude, 4.9f, 5.1f);
 		Assert.Empty(Engine.Erros);
 	}
 
