@@ -279,7 +279,7 @@ public class FluxoTestes : Base
 		Assert.Null(GameObject.Find("Menu"));
 		GameObject bt = GameObject.Find("btCheckpoint(Clone)");
 		Assert.Equal(opcoes.transform.position - new Vector3(0, 10, 0), bt.transform.position);
-		Assert.Single(Engine.Objetos().Where(g => g.name == bt.name));
+		Assert.Single(Engine.Objetos(), g => g.name == bt.name);
 		Checkpoint.checkpointIniciar = 0;
 		Engine.Clicar(bt);
 		Engine.Frame();

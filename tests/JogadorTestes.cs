@@ -163,7 +163,7 @@ public class JogadorTestes : Base
 		Engine.Gatilho(Filho(espera, "prt_thing1"), Corpo("Pedra", "Untagged", Vector3.zero));
 		Engine.Frame();
 		Assert.False(espera);
-		Assert.Equal(1, Todos("explosaoRoxa(Clone)").Length);
+		Assert.Single(Todos("explosaoRoxa(Clone)"));
 		Assert.Equal(2, Todos("explosaoRaio(Clone)").Length);
 		Assert.Empty(Engine.Erros);
 	}
@@ -256,7 +256,7 @@ public class JogadorTestes : Base
 		Engine.Gatilho(s, voador);
 		Engine.Frame();
 		Assert.False(voador || m);
-		Assert.Equal(1, Todos("explosaoSensor(Clone)").Length);
+		Assert.Single(Todos("explosaoSensor(Clone)"));
 		Assert.True(fumaca && !fumaca.enableEmission && fumaca.transform.parent == null);
 
 		Input.Pressionar(KeyCode.P);
