@@ -300,12 +300,7 @@ namespace UnityEngine
 			try { mi.Invoke(m, argumentos.Length == 0 ? null : argumentos); }
 			catch (TargetInvocationException e) { Reportar(e.InnerException); }
 		}
-		internal static void Mensagem(GameObject go, string nome, object valor)
-		{
-			if (!go || !go.activeInHierarchy) return;
-			foreach (Component c in go.componentes.ToArray())
-				if (c is MonoBehaviour m && !m.destruido) Chamar(m, nome, valor);
-		}
+		internal static void Mensagem(GameObject go, string nome, object valor) { Evento(go, nome, new object[] { valor }); }
 		static void Reportar(Exception e)
 		{
 			Erros.Add(e);
@@ -331,7 +326,7 @@ namespace UnityEngine
 		}
 		static GameObject CopiarObjeto(GameObject o, Transform pai, Dictionary<object, object> mapa)
 		{
-			GameObject g = new GameObject(o.name) { tag = o.tag, layer = o.layer };
+			GameObject g = new GameObject(o.name) { tag = o.tag };
 			g.activeSelf0 = o.activeSelf0;
 			mapa[o] = g;
 			Transform t = g.transform, ot = o.transform;

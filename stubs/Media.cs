@@ -76,7 +76,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Clips by name; a playing clip's time runs with its speed and stops (rewound) past either end.</summary>
-	public class Animation : Behaviour, Relogio, IEnumerable
+	public class Animation : Behaviour, Relogio
 	{
 		List<AnimationState> estados = new List<AnimationState>();
 		public AnimationState this[string nome]
@@ -99,7 +99,6 @@ namespace UnityEngine
 			return true;
 		}
 		public void Stop() { foreach (AnimationState s in estados) { s.enabled = false; s.time = 0; } }
-		public IEnumerator GetEnumerator() { return estados.GetEnumerator(); }
 		internal override void Copiado()
 		{
 			List<AnimationState> l = new List<AnimationState>();

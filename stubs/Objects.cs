@@ -39,7 +39,6 @@ namespace UnityEngine
 		internal bool activeSelf0 = true;
 		internal bool naCena = true;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
@@ -53,7 +52,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelf0; } }
 		public bool activeInHierarchy { get { return activeSelf0 && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool v)
 		{
@@ -152,7 +150,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator rotina) { return Engine.Rotina(this, rotina); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform pai;
 		internal readonly List<Transform> filhos = new List<Transform>();
@@ -174,7 +172,6 @@ namespace UnityEngine
 			}
 		}
 		internal void Anexar(Transform p) { pai = p; if (p != null) p.filhos.Add(this); }
-		public Transform root { get { return pai == null ? this : pai.root; } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -211,7 +208,6 @@ namespace UnityEngine
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 euler) { localRotation = rotLocal * Quaternion.Euler(euler); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void LookAt(Transform alvo) { LookAt(alvo.position); }
 		public void LookAt(Vector3 alvo)
 		{
 			Vector3 d = alvo - position;
@@ -233,7 +229,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public IEnumerator GetEnumerator() { return new List<Transform>(filhos).GetEnumerator(); }
 	}
 
 	public sealed class WaitForSeconds
