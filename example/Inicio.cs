@@ -154,6 +154,7 @@ public static class Inicio
 		Anim(person, "AminRoboSubindo");
 		GameObject corpo = Obj("PersonRoboCorpo1", null, new Vector3(0, 2, 0));
 		Anim(corpo, "balanco");
+		corpo.AddComponent<Rigidbody2D>().isKinematic = true;
 		SpriteRobo robo = person.AddComponent<SpriteRobo>();
 		robo.corpo = corpo;
 		robo.corpoBalan = corpo.animation;

@@ -7,9 +7,6 @@ public class ContadorInimigos : DestroyInimigos {
 
 	// Use this for initialization
 	void Start () {
-		// Reset on Start so the count begins at zero for each scene.
-		qtdInimigosVivos = 0;
-
 		// Parented to the camera so it moves with the view and counts enemies as they enter it.
 		transform.parent = GameObject.Find ("Main Camera").transform;
 	}

@@ -123,7 +123,9 @@ public class MontroDengue : MonoBehaviour {
         {
             if (cabecaCima)
             {
-                // The top head survives, so segments after g detach.
+                // The top head survives, so segments after g detach; piece g joins the root first so
+                // pieces 0..g stay with it.
+                animationsMov[g].gameObject.transform.parent.gameObject.transform.parent = transform;
                 for (int i = g + 1; i < animationsMov.Length; i++)
                 {
                     if (animationsMov[i] != null)

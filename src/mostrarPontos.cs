@@ -34,8 +34,7 @@ public class mostrarPontos : MonoBehaviour {
 
 	
     /// <summary>
-    /// Static, so the totals persist across scene loads until Start resets qtdTiros and pontos;
-    /// qtdAbatidos is never reset here.
+    /// Static, so the totals persist across scene loads until Start resets them for each level.
     /// </summary>
     public static int qtdTiros =0, qtdAbatidos, pontos;
     private string pontosAtuais = string.Empty;
@@ -44,7 +43,10 @@ public class mostrarPontos : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         qtdTiros = 0;
+        qtdAbatidos = 0;
         pontos = 0;
+        Checkpoint.checkpointIniciado = 0;
+        ContadorInimigos.qtdInimigosVivos = 0;
         pt10 = (GameObject)Resources.Load("prefabs/pontos/10pt");
         pt15 = (GameObject)Resources.Load("prefabs/pontos/15pt");
         pt25 = (GameObject)Resources.Load("prefabs/pontos/25pt");

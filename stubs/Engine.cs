@@ -249,7 +249,8 @@ namespace UnityEngine
 			object pedido = nivelPedido;
 			nivelPedido = null;
 			foreach (GameObject g in cena.ToArray()) if (g.transform.parent == null) Apagar(g);
-			cena.Clear(); pendentes.Clear(); rotinas.Clear(); destruir.Clear(); acumulado = 0;
+			// A physics step runs before the new scene's first Update, as in the engine.
+			cena.Clear(); pendentes.Clear(); rotinas.Clear(); destruir.Clear(); acumulado = Time.fixedDeltaTime;
 			string nome = pedido as string;
 			nivel = nome != null ? cenas.IndexOf(nome) : (int)pedido;
 			if (nome == null) nome = cenas[nivel];

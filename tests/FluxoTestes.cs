@@ -284,11 +284,21 @@ public class FluxoTestes : Base
 		Engine.Clicar(bt);
 		Engine.Frame();
 		Engine.Frame();
-		Assert.Equal(new Vector3(120, 2, 0), GameObject.Find("Person").transform.position);
+		Assert.Equal(new Vector3(120, 2.001676f, 0), GameObject.Find("Person").transform.position);
 		Assert.Null(GameObject.Find("Checkpoint1"));
-		Assert.Equal(new[] { 50, 3, 1 }, new[] { mostrarPontos.pontos, mostrarPontos.qtdTiros, mostrarPontos.qtdAbatidos });
+		Assert.Equal(new[] { 50, 3, 1, 2 }, new[] { mostrarPontos.pontos, mostrarPontos.qtdTiros, mostrarPontos.qtdAbatidos, ContadorInimigos.qtdInimigosVivos });
 		Assert.Equal(tempo, GestorInimigos.timeFase, 1);
 		Assert.True(controlePerson.ControlesAtivados && Time.timeScale == 1);
+
+		// Played again from its start, the level's tally no longer counts the checkpoint.
+		Engine.Clicar(GameObject.Find("btPause"));
+		Engine.Frame();
+		Engine.Clicar(GameObject.Find("BtReiniciarFase"));
+		Engine.Rodar(0.5f);
+		Engine.Gatilho(GameObject.Find("Person"), GameObject.Find("FimFase"));
+		Engine.Frame();
+		Relogio(1.9f);
+		Assert.Equal(new[] { 14999, 1, 1, 1 }, Salvo("E1G1F1_R"));
 		Assert.Empty(Engine.Erros);
 	}
 
@@ -330,13 +340,18 @@ public class FluxoTestes : Base
 		Engine.Frame();
 		Assert.NotNull(GameObject.Find("Menu"));
 
-		Engine.Clicar(GameObject.Find("BtReiniciarFase"));
-		Engine.Rodar(0.5f);
-		Assert.True(Application.loadedLevelName == "E1G1F1_R" && !FimFaseChekpoint.fimFase);
-		Fim(0, 0, 0, 0);
+		// The next level counts its own kills: two shots and none hit.
 		Engine.Clicar(GameObject.Find("Menu_BT"));
 		Engine.Rodar(0.5f);
 		Assert.Equal("E1G1F2_R", Application.loadedLevelName);
+		mostrarPontos.qtdTiros = 2;
+		Engine.Gatilho(GameObject.Find("Person"), GameObject.Find("FimFase"));
+		Engine.Frame();
+		Relogio(1.9f);
+		Assert.Equal(new[] { 5000, 1, 1, 0 }, Salvo("E1G1F2_R"));
+		Engine.Clicar(GameObject.Find("BtReiniciarFase"));
+		Engine.Rodar(0.5f);
+		Assert.True(Application.loadedLevelName == "E1G1F2_R" && !FimFaseChekpoint.fimFase);
 		Fim(0, 0, 0, 0);
 		Engine.Clicar(GameObject.Find("BtMenu"));
 		Engine.Frame();

@@ -252,6 +252,15 @@ public class InimigosTestes : Base
 		Assert.True(outro.animationsMov[0] && outro.cabecaCima);
 		Assert.Equal(100, mostrarPontos.pontos);
 		Assert.Equal(1, mostrarPontos.qtdAbatidos);
+
+		// The half with the upper head keeps pieces 0..1 and the head on its root, and sheds piece 2.
+		GameObject solto = copia.animationsMov[2].gameObject;
+		Tiro(copia.animationsMov[1].gameObject);
+		Engine.Rodar(0.1f);
+		Assert.Null(solto.transform.parent.parent);
+		Assert.Equal(35f, solto.rigidbody2D.mass);
+		Assert.Same(copia.transform, copia.animationsMov[1].transform.parent.parent);
+		Assert.Same(copia.animationsMov[0].transform.parent, copia.cabecaCima.transform.parent);
 		Assert.Empty(Engine.Erros);
 	}
 

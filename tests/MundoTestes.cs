@@ -272,8 +272,10 @@ public class MundoTestes : Base
 	[Fact]
 	public void MoversAndamGiramParamESeguem()
 	{
-		GameObject person = Fase();
-		GameObject bala = Novo("Bala", 0, 0), roda = Novo("Roda", 0, 0), suporte = Novo("Suporte", 0, 0), moinho = Novo("Moinho", 0, 0), camera = Inicio.Obj("Camera2D", null, new Vector3(0, 0, -10));
+		// The mill stands in the level from its load.
+		Engine.Construtor("E1G1F1_R", () => { Inicio.ConstruirFase(); Novo("Moinho", 0, 0).AddComponent<Rigidbody>().gameObject.AddComponent<girarMoinho>(); });
+		GameObject person = Fase(), moinho = GameObject.Find("Moinho");
+		GameObject bala = Novo("Bala", 0, 0), roda = Novo("Roda", 0, 0), suporte = Novo("Suporte", 0, 0), camera = Inicio.Obj("Camera2D", null, new Vector3(0, 0, -10));
 		andarFixo f = bala.AddComponent<andarFixo>();
 		f.deslocar = new Vector3(2, 0, 0);
 		f.parar = true;
@@ -284,12 +286,10 @@ public class MundoTestes : Base
 		e.rodar = new Vector3(0, 0, -45);
 		e.pts = new[] { Novo("Lanca", 3, 0, eixo) };
 		suporte.transform.rotation = Quaternion.Euler(0, 0, 10);
-		moinho.AddComponent<Rigidbody>();
-		moinho.AddComponent<girarMoinho>();
 		camera.AddComponent<Main2DCamera>().Hero = person.transform;
 		Engine.Frame();
 		Vector3 p = person.transform.position;
-		Assert.Equal(new Vector3(0.1f * p.x, 0.1f * (p.y + 3), -10), camera.transform.position);
+		Assert.Equal(new Vector3(0.1f * p.x, 0.49994278f, -10), camera.transform.position);
 		Quadros(59);
 		Assert.InRange(bala.transform.position.x, 1, 1.04f);
 		Assert.False(f.enabled);

@@ -211,7 +211,6 @@ public class PerigosTestes : Base, System.IDisposable
 		DestruidoresRobo bolha = Coisa("bolha", Pos(robo) + Ponto(2, 1)).AddComponent<DestruidoresRobo>();
 		bolha.bolha = true;
 		bolha.collider2D.isTrigger = true;
-		corpo.AddComponent<Rigidbody2D>();
 		Engine.Gatilho(bolha.gameObject, robo);
 		Assert.Equal(0, robo.rigidbody2D.gravityScale);
 		Assert.False(bolha.collider2D.enabled || robo.GetComponent<SpriteRobo>().enabled || controlePerson.ControlesAtivados);
