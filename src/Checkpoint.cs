@@ -63,8 +63,8 @@ public class Checkpoint : MonoBehaviour {
 
 
         // Restores only when this is the checkpoint to start from and the stored level index
-        // matches the loaded level. Fase is overwritten at the end of Start, so here it still
-        // holds the index from the previous scene.
+        // matches the loaded level. Fase holds the level of the last checkpoint started; a code
+        // kept from another level is cleared below, so a later checkpoint here does not restore.
         if (checkpointIniciar == codCheckpoint && Fase == Application.loadedLevel) {
 			
 			GameObject.Find("Person").transform.position = this.transform.position;
@@ -90,6 +90,7 @@ public class Checkpoint : MonoBehaviour {
             controlePerson.JetPackAtivado = true;
 		}
 		// Written after the test so that reloading this same level lets the next load restore.
+		if (Fase != Application.loadedLevel) checkpointIniciar = 0;
 		Fase = Application.loadedLevel;
 	}
 

@@ -19,8 +19,8 @@ public class Fade : MonoBehaviour {
 	
 	void OnGUI(){
 		// FadeDir is cast to int as the direction of change; alpha moves by one fadeTime-th per
-		// second, e.g. 5.5 seconds from opaque to clear.
-		alpha +=(int)fadeDir * (Time.deltaTime/fadeTime);
+		// second, e.g. 5.5 seconds from opaque to clear, once a frame on its repaint.
+		if (Event.current.type == EventType.Repaint) alpha +=(int)fadeDir * (Time.deltaTime/fadeTime);
 		alpha = Mathf.Clamp01(alpha);
 		GUI.color = new Color(GUI.color.r,GUI.color.g,GUI.color.b,alpha);
 		GUI.depth = drawDepth;

@@ -15,8 +15,8 @@ public class Fade01 : MonoBehaviour
 	void OnGUI()
 	{
 		// In is -1, so alpha falls; 1 to 0 takes fadeTime seconds. OnGUI can run several times a
-		// frame, and each call steps alpha.
-		alpha += (int)fadeDir * (Time.deltaTime / fadeTime);
+		// frame, so alpha steps only on its repaint.
+		if (Event.current.type == EventType.Repaint) alpha += (int)fadeDir * (Time.deltaTime / fadeTime);
 		alpha = Mathf.Clamp01 (alpha);
 		
 		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);

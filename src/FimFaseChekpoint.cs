@@ -21,7 +21,7 @@ public class FimFaseChekpoint : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D(Collider2D C){
-		if(C.gameObject.tag == "robo"||C.gameObject.tag == "arma"){
+		if(!fimFase && (C.gameObject.tag == "robo"||C.gameObject.tag == "arma")){
 			fimFase = true;
 			// Unlocks the next level before the end menu is shown under the camera at distance 2
 			// and the screen fades out.

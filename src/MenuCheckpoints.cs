@@ -14,7 +14,7 @@ public class MenuCheckpoints : MonoBehaviour {
                 GameObject btCkeckpointInstancia = (GameObject)Instantiate(btCheckPoint_, referencia + new Vector3(0, -c * 10, 0), transform.rotation);
                 btCkeckpointInstancia.GetComponent<btCkeckpoint>().checkpoint = c;
             }
-        } else Application.LoadLevel(Application.loadedLevel);
+        } else { Application.LoadLevel(Application.loadedLevel); Time.timeScale = 1; }
     }
 
     // Update is called once per frame

@@ -17,11 +17,12 @@ public class MenuControler : MonoBehaviour {
 
     void Start() {
         // Renames itself first so that Find("Menu") always returns some menu. A copy that finds
-        // another menu destroys itself.
+        // another menu destroys itself and goes no further.
         name = "Menu";
         GameObject menu = GameObject.Find("Menu").gameObject;
         if (menu && (menu.gameObject != gameObject)) { //	se o menu não estiver na cena, o menu vai ser destruido, mas para isso acontecer, tem que checar se ele já existe...
             Destroy(gameObject);
+            return;
         }
 
         d = System.DateTime.Now; // desde quando ele teve q fazer o update
@@ -32,9 +33,9 @@ public class MenuControler : MonoBehaviour {
         name = "Menu";
         GameObject.Find("Main Camera").GetComponent<AudioListener>().enabled = false;
         foreach (MenuBtReinicar b in bts) {//se o botão existe ele mantém arrativa senão o desativa
-            // SetActive(b) relies on the bool conversion of the Unity object, so null or destroyed
-            // buttons are deactivated.
-            b.gameObject.SetActive(b);
+            // SetActive(b) relies on the bool conversion of the Unity object; an empty or destroyed
+            // slot has no object left and is skipped.
+            if (b) b.gameObject.SetActive(b);
         }
     }
     void OnGUI() {
@@ -89,8 +90,8 @@ public class MenuControler : MonoBehaviour {
             //pontos por precisao
             int pPrecisao = 0;
             // Precision is 1000 × kills / shots. Example: 8 kills from 10 shots gives 800. Ratios
-            // of 10 or more are capped at 9999.
-            if (((float)mostrarPontos.qtdAbatidos / (float)mostrarPontos.qtdTiros) < 10) { pPrecisao = System.Convert.ToInt32(1000 * ((float)mostrarPontos.qtdAbatidos / (float)mostrarPontos.qtdTiros)); } else { pPrecisao = 9999; }
+            // of 10 or more are capped at 9999; no shots gives 0.
+            if (mostrarPontos.qtdTiros == 0) { pPrecisao = 0; } else if (((float)mostrarPontos.qtdAbatidos / (float)mostrarPontos.qtdTiros) < 10) { pPrecisao = System.Convert.ToInt32(1000 * ((float)mostrarPontos.qtdAbatidos / (float)mostrarPontos.qtdTiros)); } else { pPrecisao = 9999; }
 
 
 
@@ -148,7 +149,7 @@ public class MenuControler : MonoBehaviour {
     }
     public void retroceder() {
         foreach (MenuBtReinicar b in bts) {
-            b.limite = 1.5f;
+            if (b) b.limite = 1.5f;
         }
         Destroy(gameObject);
         Time.timeScale = 1;

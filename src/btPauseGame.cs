@@ -26,15 +26,15 @@ public class btPauseGame : MonoBehaviour {
 
     void LateUpdate()
     {
-        // E and U open the menu without the pause check; U is held, so it creates a new menu every
-        // frame it is down.
-        if (Input.GetKeyDown(KeyCode.E)) //atalho do menu excape
+        // E and U open the menu only while the game is not paused, as a click does, so a held U
+        // or an E over an open menu opens no second one.
+        if (Input.GetKeyDown(KeyCode.E) && Time.timeScale != 0) //atalho do menu excape
         {
             Menu();
             MenuControler.pause = true;
         }
 
-        if (Input.GetKey(KeyCode.U))
+        if (Input.GetKey(KeyCode.U) && Time.timeScale != 0)
         {
             Menu();
             MenuControler.pause = true;

@@ -133,7 +133,7 @@ public class menu : MonoBehaviour {
                     // Control objects must have numeric names; the page is static so the menu
                     // returns to it when reloaded.
                     pag = Convert.ToInt16(hit.transform.name);
-                    somNavegar.Play();
+                    if (!somNavegar.isPlaying) somNavegar.Play();
                     return;
                 }
                 if (hit.transform.tag == "botao")
@@ -150,7 +150,7 @@ public class menu : MonoBehaviour {
                             abriuFase = true;
                         }
                     }
-                    if (!abriuFase)
+                    if (!abriuFase && !somFaseBloq.isPlaying)
                         somFaseBloq.Play();
                 }
                 

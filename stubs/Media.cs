@@ -191,6 +191,14 @@ namespace UnityEngine
 		public static void DrawTexture(Rect r, Texture t) { }
 	}
 
+	/// <summary>The GUI event being handled: with no device, OnGUI runs once a frame, as its repaint.</summary>
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+	public enum EventType { Repaint }
+
 	public static class Graphics
 	{
 		public static readonly List<KeyValuePair<Material, RenderTexture>> blits = new List<KeyValuePair<Material, RenderTexture>>();

@@ -298,7 +298,18 @@ public class FluxoTestes : Base
 		Engine.Gatilho(GameObject.Find("Person"), GameObject.Find("FimFase"));
 		Engine.Frame();
 		Relogio(1.9f);
-		Assert.Equal(new[] { 14999, 1, 1, 1 }, Salvo("E1G1F1_R"));
+		Assert.Equal(new[] { 5000, 1, 1, 0 }, Salvo("E1G1F1_R"));
+
+		// A checkpoint code kept from this level restores nothing in the next level's checkpoint of that code.
+		GameObject ck = (GameObject)UnityEngine.Object.Instantiate(GameObject.Find("Checkpoint1"));
+		ck.GetComponent<Checkpoint>().codCheckpoint = 2;
+		Engine.Frame();
+		Engine.Gatilho(GameObject.Find("Person"), ck);
+		Fase("E1G1F2_R");
+		ck = (GameObject)UnityEngine.Object.Instantiate(GameObject.Find("Checkpoint1"));
+		ck.GetComponent<Checkpoint>().codCheckpoint = 2;
+		Engine.Frame();
+		Assert.True(ck && GameObject.Find("Person").transform.position.x < 100);
 		Assert.Empty(Engine.Erros);
 	}
 
@@ -313,6 +324,7 @@ public class FluxoTestes : Base
 		Engine.Frame();
 		Assert.False(person);
 		Assert.Equal(new Vector3(0, 2, 0), GameObject.Find("Person").transform.position);
+		Assert.Equal(1, Time.timeScale);
 		Assert.Empty(Engine.Erros);
 	}
 
@@ -322,6 +334,8 @@ public class FluxoTestes : Base
 		Fase("E1G1F1_R");
 		mostrarPontos.pontos = 150;
 		Fim(0, 2, 4, 3);
+		Engine.Gatilho(GameObject.Find("Person"), GameObject.Find("FimFase"));
+		Assert.Single(Engine.Objetos(), g => g.GetComponent<MenuControler>());
 		Assert.True(FimFaseChekpoint.fimFase && BDfases.faseLiberada("E1G1F2_R"));
 		GameObject menu = GameObject.Find("Menu");
 		Assert.Same(GameObject.Find("Main Camera").transform, menu.transform.parent);
@@ -361,7 +375,7 @@ public class FluxoTestes : Base
 
 	[Theory]
 	[InlineData("E1G1F2_R", 2, 5, 1, 10, 10999, 0, 0, 1)]
-	[InlineData("E1G1F1_R", 0, 0, 0, 0, 14999, 1, 1, 1)]
+	[InlineData("E1G1F1_R", 0, 0, 0, 0, 5000, 1, 1, 0)]
 	public void PlacarLimitaPrecisaoEZeraInimigos(string fase, int checkpoint, int vivos, int tiros, int abatidos, int total, int c1, int c2, int c3)
 	{
 		Fase(fase);
