@@ -70,11 +70,12 @@ public class MetralhadoraParticulas : DestroyInimigos {
                     hit.rigidbody2D.AddForce(new Vector2(1000, 1000));
                 }
             }
+            Transform fumaca = transform.FindChild("FumacaMIssel"), rastro = transform.FindChild("FumacaPropulsor0");
             transform.FindChild("FumacaPropulsor0").GetComponent<TrailRenderer>().transform.parent = null;
             transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().enableEmission = false;
             transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().transform.parent = null;
-            transform.FindChild("FumacaMIssel").gameObject.AddComponent<SystemDestroy>();
-            transform.FindChild("FumacaPropulsor0").gameObject.AddComponent<SystemDestroy>();
+            fumaca.gameObject.AddComponent<SystemDestroy>();
+            rastro.gameObject.AddComponent<SystemDestroy>();
             Destroy(gameObject.transform.parent.gameObject);
             transform.GetChild(0).transform.GetChild(0).GetComponent<ParticleEmitter>().emit = false;
             transform.GetChild(0).transform.GetChild(1).GetComponent<ParticleEmitter>().emit = false;

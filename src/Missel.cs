@@ -44,8 +44,9 @@ public class Missel : DestroyInimigos {
         
     }
     void OnTriggerExit2D(Collider2D c) {
-        // Once the missile leaves the cancel zone, it becomes a solid body.
-        if (enabled && c.gameObject.tag == "AnulaMissel") { // se a particula colidir com a zona de anular misseis ela deixa de ser um missel
+        // Once the missile leaves the cancel zone, it becomes a solid body; entering the zone has
+        // already disabled this script.
+        if (c.gameObject.tag == "AnulaMissel") { // se a particula colidir com a zona de anular misseis ela deixa de ser um missel
             gameObject.collider2D.isTrigger = false;
         }
     }
@@ -98,13 +99,14 @@ public class Missel : DestroyInimigos {
                 Instantiate(somExplosao, transform.position, transform.rotation);
             }
             // Smoke and trails are detached before the parent is destroyed so they can fade out on
-            // their own.
+            // their own; they are kept here because FindChild no longer reaches them once detached.
+            Transform fumaca = transform.FindChild("FumacaMIssel"), rastro = transform.FindChild("FumacaPropulsor0");
             transform.FindChild("FumacaPropulsor0").GetComponent<TrailRenderer>().transform.parent = null;
             transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().enableEmission = false;
             transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().transform.parent = null;
-            transform.FindChild("FumacaMIssel").gameObject.AddComponent<SystemDestroy>();
-            transform.FindChild("FumacaMIssel").gameObject.GetComponent<SystemDestroy>().time += 5;
-            transform.FindChild("FumacaPropulsor0").gameObject.AddComponent<SystemDestroy>();
+            fumaca.gameObject.AddComponent<SystemDestroy>();
+            fumaca.gameObject.GetComponent<SystemDestroy>().time += 5;
+            rastro.gameObject.AddComponent<SystemDestroy>();
             Destroy(gameObject.transform.parent.gameObject);
             transform.GetChild(0).transform.GetChild(0).GetComponent<ParticleEmitter>().emit = false;
             transform.GetChild(0).transform.GetChild(1).GetComponent<ParticleEmitter>().emit = false;

@@ -92,7 +92,7 @@ public class NuvemPreta : MonoBehaviour {
 				c.gameObject.transform.parent.gameObject.GetComponent<SpriteRobo>().PersonDestruir(0);
 			}
         }
-        else if (c.gameObject.name == "Missel")
+        else if (c.gameObject.tag == "Missel")
         {
             startar();
             c.gameObject.GetComponent<Missel>().explosao();

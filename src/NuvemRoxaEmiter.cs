@@ -14,9 +14,9 @@ public class NuvemRoxaEmiter : MonoBehaviour {
     private System.Random r = new System.Random();
 
 	// Use this for initialization
-	void Start () {
-        // Blocks the main thread for one second, freezing the whole game while the scene starts.
-        System.Threading.Thread.Sleep(1000);
+	System.Collections.IEnumerator Start () {
+        // Waits one second in a coroutine, so the rest of the game runs on meanwhile.
+        yield return new WaitForSeconds(1);
 	}
 	
 	// Update is called once per frame

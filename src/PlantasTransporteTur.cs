@@ -52,8 +52,8 @@ public class PlantasTransporteTur : MonoBehaviour {
             ptAtual++;
             passageiro.transform.GetChild(0).transform.rotation = new Quaternion(); 
         }
-        // After the last waypoint, control is given back and the holder is detached. The holder
-        // object itself is never destroyed.
+        // After the last waypoint, control is given back, the robot is detached and the holder is
+        // destroyed.
         if (ptAtual == ptsTur.Length)
         {
             ptAtual = 0;
@@ -61,6 +61,7 @@ public class PlantasTransporteTur : MonoBehaviour {
             SpriteRobo.motorDesligado = false;
             passageiro.rigidbody2D.isKinematic = false;
             this.enabled = false;
+            Destroy(passageiro.transform.parent.gameObject);
             passageiro.transform.parent = null;
             controlePerson.JetPackAtivado = true;
             passageiro.transform.rotation = new Quaternion();

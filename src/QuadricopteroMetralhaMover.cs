@@ -49,6 +49,7 @@ public class QuadricopteroMetralhaMover : DestroyInimigos {
                     }
                     else{
                         this.enabled = false;
+                        return;
                     }
                 }
                 if (moscaAtivada)

@@ -9,6 +9,7 @@ public class SensorDestroyInimigos : DestroyInimigos {
     public GameObject[] particulasExplosao;
     public GameObject[] RemoverParentesco;
     public Transform point;
+    bool ativado;
     void Start()
     {
         if(!point){
@@ -30,8 +31,9 @@ public class SensorDestroyInimigos : DestroyInimigos {
 
     private void Ativar(Collider2D c)
     {
-        if (c.gameObject.tag != "neutroMissel")
+        if (c.gameObject.tag != "neutroMissel" && !ativado)
         {
+            ativado = true;
             GameObject gO = c.gameObject;
             if (gO.gameObject.GetComponent<ParteInimigo>())
             {

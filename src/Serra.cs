@@ -35,11 +35,11 @@ public class Serra : DestroyInimigos {
 						collider = collider.gameObject.GetComponent<ParteInimigo>().GetPai();
 				}
 				// When DestroyObjetoColisor returns false, the saw hits anything except the robot
-				// or missile-neutral tags and becomes a free rigidbody of mass 20. It is moved
+				// or missile-neutral tags and becomes a free rigidbody of mass 20, once. It is moved
 				// back 2 on z and drawn at sorting order 0.
 				if(!DestroyObjetoColisor(collider)){
 
-						if (collider.tag != "robo" && collider.tag != "neutroMissel" && collider.tag != "AnulaMissel") {
+						if (collider.tag != "robo" && collider.tag != "neutroMissel" && collider.tag != "AnulaMissel" && !rigidbody2D) {
 
 								transform.parent = null;
 

@@ -95,6 +95,7 @@ public class SpriteRobo : MonoBehaviour {
 
 						if (m >= 7) {
 								motorDesligado = true;
+								ligarGrad = false;
 								timeDesl = 0;
 								v = 0;
 								contBat = 0;
@@ -212,8 +213,8 @@ public class SpriteRobo : MonoBehaviour {
 			else{
 				timeRetr=0;
 			}
-			// Falling below y = -20 kills the robot at once.
-			if(gameObject.transform.position.y<-20){
+			// Falling below y = -20 kills the robot at once, and only once.
+			if(gameObject.transform.position.y<-20 && !personDestruido){
 				PersonDestruir(0);
 			}
 	}

@@ -22,6 +22,7 @@ public class SystemDestroy : MonoBehaviour
 		{
 				if (time <= 0) {
 						Destroy (gameObject);
+						enabled = false;
 						if (point) {
 								Instantiate (Particulas, point.position, point.rotation);
 						}

@@ -119,11 +119,13 @@ public class armaSerra : DestroyInimigos {
         R41.enabled = false;
         // Removing the Animator leaves the body in its current pose.
         Destroy(transform.FindChild("Corpo").GetComponent<Animator>());
-        // robo is set only when a ride starts, so this relies on a ride being active.
-        robo.SetActive(true);
-        robo.transform.position = new Vector3(pt.transform.position.x, pt.transform.position.y + 5.5f, 22);
-        // The impulse is scaled by mass, so the upward speed is 35 whatever the mass.
-        robo.rigidbody2D.AddForce(new Vector2(0 , 35*robo.rigidbody2D.mass),ForceMode2D.Impulse);
+        // robo is set only when a ride starts; a saw hit before any ride has no robot to restore.
+        if (robo) {
+            robo.SetActive(true);
+            robo.transform.position = new Vector3(pt.transform.position.x, pt.transform.position.y + 5.5f, 22);
+            // The impulse is scaled by mass, so the upward speed is 35 whatever the mass.
+            robo.rigidbody2D.AddForce(new Vector2(0 , 35*robo.rigidbody2D.mass),ForceMode2D.Impulse);
+        }
         Instantiate(particulasDestruicao, pt.transform.position+new Vector3(0,0,-5), particulasDestruicao.transform.rotation);
         Destroy(this.gameObject);       
     }

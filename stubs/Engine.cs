@@ -298,7 +298,8 @@ namespace UnityEngine
 			if (mi == null) return;
 			object[] argumentos = new object[mi.GetParameters().Length];
 			Array.Copy(valores, argumentos, argumentos.Length);
-			try { mi.Invoke(m, argumentos.Length == 0 ? null : argumentos); }
+			// A message written as a coroutine (IEnumerator Start) runs as one.
+			try { if (mi.Invoke(m, argumentos.Length == 0 ? null : argumentos) is IEnumerator r) Rotina(m, r); }
 			catch (TargetInvocationException e) { Reportar(e.InnerException); }
 		}
 		internal static void Mensagem(GameObject go, string nome, object valor) { Evento(go, nome, new object[] { valor }); }

@@ -208,8 +208,11 @@ public class JogadorTestes : Base
 		Assert.False(m[1]);
 		Assert.Equal(2, Todos("Explosao(Clone)").Length);
 
-		Engine.Gatilho(m[2], Corpo("Anula", "AnulaMissel", Vector3.zero));
+		GameObject anula = Corpo("Anula", "AnulaMissel", Vector3.zero);
+		Engine.Gatilho(m[2], anula);
 		Assert.True(m[2].rigidbody2D.mass == 30 && m[2].rigidbody2D.gravityScale == 2.5f && !m[2].GetComponent<Missel>().enabled);
+		Engine.Gatilho(m[2], anula, "OnTriggerExit2D");
+		Assert.False(m[2].collider2D.isTrigger);
 		Engine.Rodar(0.5f);
 		Assert.True(m[2].rigidbody2D.velocity.y < -10);
 		GameObject voador = Corpo("Voador", "Explodir", Vector3.zero);
@@ -220,6 +223,9 @@ public class JogadorTestes : Base
 		Engine.Frame();
 		Assert.False(voador || m[2]);
 		Assert.Equal(2, mostrarPontos.qtdAbatidos);
+		// The smoke and trail set loose by each blast go in their own time.
+		Engine.Rodar(10.1f);
+		Assert.DoesNotContain(Engine.Objetos(), o => (o.name == "FumacaMIssel" || o.name == "FumacaPropulsor0") && !o.transform.parent);
 		Assert.Empty(Engine.Erros);
 	}
 

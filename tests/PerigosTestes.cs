@@ -287,6 +287,9 @@ public class PerigosTestes : Base, System.IDisposable
 		nuvem.luzNuvem = luzes;
 		nuvem.animationClip = "NUvemPretaRaio";
 		nuvem.bola = Inicio.Prefab("bolaRoxa");
+		System.Diagnostics.Stopwatch relogio = System.Diagnostics.Stopwatch.StartNew();
+		Engine.Frame();
+		Assert.InRange(relogio.ElapsedMilliseconds, 0, 500);
 		List<float> soltas = new List<float>();
 		int proxima = 0;
 		for (float t = 0; t < 12; t += 1 / 60f)

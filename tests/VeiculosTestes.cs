@@ -57,7 +57,7 @@ public class VeiculosTestes : Base
 	public void SerraMontadaSobeComEspacoAte15MataInimigoETerminaEmObstaculoOuBolaDeFogo()
 	{
 		Fase();
-		armaSerra a = ArmaSerra(), b = ArmaSerra();
+		armaSerra a = ArmaSerra(), b = ArmaSerra(), c = ArmaSerra();
 		Engine.Frame();
 		Engine.Colidir(person, a.gameObject, Vector2.zero);
 		Assert.False(person.activeSelf);
@@ -87,6 +87,9 @@ public class VeiculosTestes : Base
 		Engine.Gatilho(b.gameObject, BolaFogo());
 		Engine.Frame();
 		Assert.True(!b && person.activeSelf);
+		Engine.Gatilho(c.gameObject, BolaFogo());
+		Engine.Frame();
+		Assert.False(c);
 		Assert.Empty(Engine.Erros);
 	}
 
@@ -286,6 +289,7 @@ public class VeiculosTestes : Base
 	public void QuadricopteroPercorrePontosAbreMenuFinalComAvancarEExplodeComBolaDeFogo()
 	{
 		QuadricopteroMetralhaMover q = Quadricoptero();
+		q.loop = false;
 		GestorInimigos gestor = cam.GetComponent<GestorInimigos>();
 		Assert.True(gestor.enabled && gestor.alvo == q.gameObject);
 		AudioSource som = q.GetComponent<AudioSource>();
@@ -298,7 +302,7 @@ public class VeiculosTestes : Base
 		}
 		Assert.True(parado >= 1 && som.volume > volume + 0.05f);
 		Engine.Frame();
-		Assert.True(GameObject.Find("Menu_BT").GetComponent<MenuBtReinicar>().avancar && !MenuControler.pause);
+		Assert.True(GameObject.Find("Menu_BT").GetComponent<MenuBtReinicar>().avancar && !MenuControler.pause && !q.enabled);
 		Assert.Empty(Engine.Erros);
 
 		q = Quadricoptero();
