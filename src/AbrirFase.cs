@@ -42,9 +42,9 @@ public class AbrirFase : MonoBehaviour {
 		if (sair==true) {
 			// Slerp with a rate of 3 per second eases the icon toward ptRetirada; it is destroyed
 			// once within 1 unit, so it never has to land exactly on the point.
-			transform.position=Vector3.Slerp (transform.position, UnityEngine.GameObject.Find("ptRetirada").transform.position, 3f * UnityEngine.Time.deltaTime);
+			transform.position=Vector3.Slerp (transform.position, GameObject.Find("ptRetirada").transform.position, 3f * Time.deltaTime);
 			
-			if (Vector3.Distance(transform.position,UnityEngine.GameObject.Find("ptRetirada").transform.position)<1f){
+			if (Vector3.Distance(transform.position,GameObject.Find("ptRetirada").transform.position)<1f){
 				Destroy(gameObject);
 			}
 		}

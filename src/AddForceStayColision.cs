@@ -23,8 +23,8 @@ public class AddForceStayColision : MonoBehaviour {
 				}
 		// The robot gets its push through the "Person" body, which is found by name.
 		if (c.gameObject.tag=="robo") {
-			Rigidbody2D pessoa=(GameObject.Find("Person") as GameObject).rigidbody2D;
-			(GameObject.Find("Person") as GameObject).rigidbody2D.AddForce(new Vector3(0,pessoa.gravityScale*pessoa.rigidbody2D.mass*x_mult*Time.deltaTime),ForceMode2D.Impulse);	
+			Rigidbody2D pessoa=GameObject.Find("Person").rigidbody2D;
+			GameObject.Find("Person").rigidbody2D.AddForce(new Vector3(0,pessoa.gravityScale*pessoa.mass*x_mult*Time.deltaTime),ForceMode2D.Impulse);	
 		}
 	}
 }

@@ -24,8 +24,8 @@ public class AtivadorObjetos : MonoBehaviour {
 		}
 		//Plantas
 		int cont=0;
-		GestorInimigos g= (GameObject.Find ("Main Camera").GetComponent<GestorInimigos>() as GestorInimigos);
-		EliminadorCenario e= (GameObject.Find ("SensorFimFAse").GetComponent<EliminadorCenario>() as EliminadorCenario);
+		GestorInimigos g= GameObject.Find ("Main Camera").GetComponent<GestorInimigos>();
+		EliminadorCenario e= GameObject.Find ("SensorFimFAse").GetComponent<EliminadorCenario>();
 		// Plant scenery is handed to GestorInimigos and EliminadorCenario and cleared from
 		// Objetos, so Ativar does not turn it on.
 		foreach (GameObject o in Objetos){

@@ -19,18 +19,16 @@ public class BolhaEngoleRobo : MonoBehaviour {
 	void Start () {
 		// An object holding GameOverDelay is spawned at the bubble, so swallowing leads to game
 		// over.
-		new GameObject {
-			transform ={
-				position = this.gameObject.transform.position }
-		}.AddComponent<GameOverDelay>();
+		GameObject gameOver = new GameObject();
+		gameOver.transform.position = gameObject.transform.position;
+		gameOver.AddComponent<GameOverDelay>();
 		//Captura do robo e aplica impedimentos
 		robo = GameObject.Find ("PersonRoboCorpo1");
 		posRobo = robo.transform.position;
 		robo.rigidbody2D.isKinematic=true;
-		(UnityEngine.GameObject.Find("Person")
-		 as GameObject).GetComponent<SpriteRobo>().raiosEternos();
-		(UnityEngine.GameObject.Find("Person")as GameObject).GetComponent<SpriteRobo>().PararGradativamente(1f);
-		UnityEngine.GameObject.Find("Person").rigidbody2D.isKinematic=true;
+		GameObject.Find("Person").GetComponent<SpriteRobo>().raiosEternos();
+		GameObject.Find("Person").GetComponent<SpriteRobo>().PararGradativamente(1f);
+		GameObject.Find("Person").rigidbody2D.isKinematic=true;
 		gameObject.collider2D.isTrigger=false;
 	}
 	

@@ -63,7 +63,7 @@ public class GotaSemGravidade : Monstro {
 		}
 	}
 	public override void Destruir(){
-		Instantiate(ExplosaoDestroy, transform.position, default(Quaternion));
+		Instantiate(ExplosaoDestroy, transform.position, new Quaternion());
 		Destroy(gameObject);
 	}
 }

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class materialQuebrar : MonoBehaviour {
     public AudioSource som;
-    public UnityEngine.GameObject estilhaco;
-    public UnityEngine.Texture[] texturas = new UnityEngine.Texture[3];
+    public GameObject estilhaco;
+    public Texture[] texturas = new Texture[3];
     public float Destruicao = 50;
     public float Desgastar = 40;
     public float PequenoDano = 30;

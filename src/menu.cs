@@ -3,7 +3,7 @@ using System;
 
 public class menu : MonoBehaviour {
     DateTime dt;
-    public UnityEngine.Texture imgAbertura;
+    public Texture imgAbertura;
     public bool abertura = true;
     public static int contAbertura = 0;
     public static int vert;

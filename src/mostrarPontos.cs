@@ -1,36 +1,36 @@
 using UnityEngine;
 
 public class mostrarPontos : MonoBehaviour {
-    public UnityEngine.GameObject pt10;
-    public UnityEngine.GameObject pt15;
-    public UnityEngine.GameObject pt25;
-    public UnityEngine.GameObject pt30;
-    public UnityEngine.GameObject pt35;
-    public UnityEngine.GameObject pt40;
-    public UnityEngine.GameObject pt45;
-    public UnityEngine.GameObject pt50;
-    public UnityEngine.GameObject pt80;
-    public UnityEngine.GameObject pt100;
-    public UnityEngine.GameObject pt110;
-    public UnityEngine.GameObject pt150;
-    public UnityEngine.GameObject pt170;
-    public UnityEngine.GameObject pt500;
-    public UnityEngine.GameObject pt0;
-    public UnityEngine.GameObject pt1;
-    public UnityEngine.GameObject pt2;
-    public UnityEngine.GameObject pt3;
+    public GameObject pt10;
+    public GameObject pt15;
+    public GameObject pt25;
+    public GameObject pt30;
+    public GameObject pt35;
+    public GameObject pt40;
+    public GameObject pt45;
+    public GameObject pt50;
+    public GameObject pt80;
+    public GameObject pt100;
+    public GameObject pt110;
+    public GameObject pt150;
+    public GameObject pt170;
+    public GameObject pt500;
+    public GameObject pt0;
+    public GameObject pt1;
+    public GameObject pt2;
+    public GameObject pt3;
 
-    public UnityEngine.GameObject n0;
-    public UnityEngine.GameObject n1;
-    public UnityEngine.GameObject n2;
-    public UnityEngine.GameObject n3;
-    public UnityEngine.GameObject n4;
-    public UnityEngine.GameObject n5;
-    public UnityEngine.GameObject n6;
-    public UnityEngine.GameObject n7;
-    public UnityEngine.GameObject n8;
-    public UnityEngine.GameObject n9;
-    public UnityEngine.GameObject[] numeros;
+    public GameObject n0;
+    public GameObject n1;
+    public GameObject n2;
+    public GameObject n3;
+    public GameObject n4;
+    public GameObject n5;
+    public GameObject n6;
+    public GameObject n7;
+    public GameObject n8;
+    public GameObject n9;
+    public GameObject[] numeros;
 
 	
     /// <summary>
@@ -38,7 +38,7 @@ public class mostrarPontos : MonoBehaviour {
     /// </summary>
     public static int qtdTiros =0, qtdAbatidos, pontos;
     private string pontosAtuais = string.Empty;
-    public UnityEngine.Transform[] posicoes;
+    public Transform[] posicoes;
     GameObject[] ptsDesativar = new GameObject[4];
 	// Use this for initialization
 	void Start () {
@@ -73,7 +73,7 @@ public class mostrarPontos : MonoBehaviour {
         numeros[8] = (GameObject)Resources.Load("prefabs/pontos/n8");
         numeros[9] = (GameObject)Resources.Load("prefabs/pontos/n9");
         numeros[10] = (GameObject)Resources.Load("prefabs/pontos/n-");
-        posicoes = new UnityEngine.Transform[4];
+        posicoes = new Transform[4];
         // Scene 0 has no score digits, so positions are only looked up and drawn in later scenes.
         if (Application.loadedLevel > 0)
         {
@@ -84,7 +84,7 @@ public class mostrarPontos : MonoBehaviour {
             atualizaPlacar();
         }
 	}
-    private void mostrar(GameObject g, UnityEngine.Vector3 pos)
+    private void mostrar(GameObject g, Vector3 pos)
     {
         pos.z = 15;
         g.transform.position = pos;
@@ -100,7 +100,7 @@ public class mostrarPontos : MonoBehaviour {
     /// <summary>
     /// Point values without a matching prefab still count toward pontos but show no popup.
     /// </summary>
-    public void mostrarPt(int pts, UnityEngine.Vector3 pos)
+    public void mostrarPt(int pts, Vector3 pos)
     {
         qtdAbatidos++;
         pontos+=pts;
