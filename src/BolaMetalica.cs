@@ -24,9 +24,7 @@ public class BolaMetalica : MonoBehaviour {
 			}
 		}	else {
 			if (alvo){
-				Quaternion q;
-				q=new Quaternion();
-				q=Quaternion.LookRotation(transform.position-alvo.transform.position, Vector3.forward );
+				Quaternion q=Quaternion.LookRotation(transform.position-alvo.transform.position, Vector3.forward );
 				// Only the z rotation is kept, so the ball turns in the 2D plane only.
 				q.x=0;
 				q.y=0;
@@ -45,9 +43,7 @@ public class BolaMetalica : MonoBehaviour {
 			if (!c.gameObject.GetComponent<GotaSemGravidade>()){
 				if (c.tag!="neutroMissel"){
 					
-					Vector3 s=transform.position;
 					posColisao=c.transform.position-transform.position;
-					transform.position=s;
 					colidiu=true;
 					colisorMov=c.transform;
 				}

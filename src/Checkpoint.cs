@@ -104,7 +104,7 @@ public class Checkpoint : MonoBehaviour {
         GestorInimigos.timeFase = PlayerPrefs.GetFloat(ID + "time", GestorInimigos.timeFase);
 
 		mostrarPontos.qtdTiros = PlayerPrefs.GetInt(ID + "tiros", 0);
-		mostrarPontos.qtdAbatidos = PlayerPrefs.GetInt(ID + "abatidos", 0);;
+		mostrarPontos.qtdAbatidos = PlayerPrefs.GetInt(ID + "abatidos", 0);
 
     }
 

@@ -41,7 +41,7 @@ public class GotaSemGravidade : Monstro {
 	void OnTriggerEnter2D(Collider2D c){
 		if(c.tag == "robo"){
 		// Spawns the swallowing effect and removes the drop, leaving the engulf to that object.
-		GameObject a  = (GameObject)Instantiate(GotaEngolir, transform.position, GotaEngolir.transform.rotation);
+		Instantiate(GotaEngolir, transform.position, GotaEngolir.transform.rotation);
 			Destroy(gameObject);
 		}else if(c.gameObject.GetComponent<GotaSemGravidade>()){
 
@@ -49,12 +49,10 @@ public class GotaSemGravidade : Monstro {
 			// Other drops and neutroMissel objects are ignored, so drops do not stick to each
 			// other or to sensors.
 			if(c.tag != "neutroMissel"){
-						Vector3 a = transform.parent.transform.position;
 						gameObject.GetComponent<Animator>().speed = 0;					
 						// Stores the offset from the drop to what it hit so LateUpdate can follow
 						// that object as it moves.
 						posColisao = c.transform.position - transform.parent.transform.position; 
-						transform.parent.transform.position  = a;
 						colisor = c.gameObject.name;
 						colidiu = true;
 						colisorMov = c.transform;

@@ -9,7 +9,6 @@ public class IniciarAnimacaoAleatoria : MonoBehaviour {
     int cont;//contador com a quantidade de animações
 	// Use this for initialization
 	void Start () {
-        System.Random rand = new System.Random(); ;
         foreach (Animator a in animacoes) { cont++; }
         Destroy(this);
 	}

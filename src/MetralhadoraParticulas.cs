@@ -66,7 +66,6 @@ public class MetralhadoraParticulas : DestroyInimigos {
                 // Pushes every nearby rigidbody except the robot and fired missiles by a fixed
                 // (1000, 1000) force, whatever the direction.
                 if (hit.rigidbody2D&& hit.name!="Person"&hit.name != "atirado") {
-                    Vector2 direction = new Vector2(pontoExplosao.x, pontoExplosao.y);
                     hit.rigidbody2D.AddForce(new Vector2(1000, 1000));
                 }
             }

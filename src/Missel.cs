@@ -91,7 +91,6 @@ public class Missel : DestroyInimigos {
             Instantiate(Explosao, transform.position, new Quaternion());
             foreach (Collider2D hit in hits) {
                 if (hit.rigidbody2D && hit.name != "Person" & hit.name != "atirado") {
-                    Vector2 direction = new Vector2(pontoExplosao.x, pontoExplosao.y);
                     hit.rigidbody2D.AddForce(new Vector2(1000, 1000));
                 }
             }

@@ -20,9 +20,7 @@ public class MovArvores : MonoBehaviour {
 
     public void MoverArvores()
     {
-        float x;
-        Vector3 v = t.localPosition;
-        x = v.x;
+        float x = t.localPosition.x;
         foreach (arvores a in arvores) {
             // Skips entries whose objects have been destroyed.
             if (a)

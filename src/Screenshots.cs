@@ -51,9 +51,7 @@ private void capturar(){
 		img++;
 		float distance = 22;
 		 RaycastHit hitRay; 
-		hitRay = new RaycastHit ();
 		Ray rayTeste = Camera.main.ScreenPointToRay(new Vector2(Screen.width, Screen.height/2));
-		Vector3 lastPos = rayTeste.origin + rayTeste.direction * distance *10;
 
 		 Physics.Raycast (rayTeste,out hitRay,distance);      
 

@@ -85,7 +85,6 @@ public class TiroDestroySoCenario : DestroyInimigos {
 				foreach(Collider2D c in colliders){
 						if (c.rigidbody2D) {	
 								if (c.name != "Person" & c.name != "atirado") {
-										Vector2 dir = new Vector2 (t.x, t.y);
 										c.rigidbody2D.AddForce (new Vector2 (1000, 1000));
 								}
 						}

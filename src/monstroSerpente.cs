@@ -41,10 +41,9 @@ public class monstroSerpente : MonoBehaviour {
 			}
 		}
 
-		Quaternion look = new Quaternion();
 		// Only the z component is kept so the head turns in the screen plane. It eases toward the
 		// target rather than snapping.
-		look = Quaternion.LookRotation(transform.position - alvo[alvoAtual].transform.position, Vector3.forward);
+		Quaternion look = Quaternion.LookRotation(transform.position - alvo[alvoAtual].transform.position, Vector3.forward);
 		look.x = 0;
 		look.y = 0;
 		transform.rotation = Quaternion.Slerp(transform.rotation, look, Time.deltaTime * velocidadeGirar);
@@ -62,11 +61,10 @@ public class monstroSerpente : MonoBehaviour {
 			lookGomo.y = 0;
 			gomos[i].transform.rotation = Quaternion.Slerp(gomos[i].transform.rotation, lookGomo, Time.deltaTime * (velocidadeGirar + 11));
 			float dist = Vector3.Distance(gomos[i].transform.position, gomos[i-1].transform.FindChild("Point").transform.position);
-			float adc = 0;
 			if(dist>distanciaPoint)
 			{
 
-				gomos[i].transform.Translate(0,(velocidade + velAdc + adc) * Time.deltaTime,0);
+				gomos[i].transform.Translate(0,(velocidade + velAdc) * Time.deltaTime,0);
 			}
 		}
 
