@@ -26,8 +26,8 @@ public class AtivadorDeDestroyInim : MonoBehaviour {
 		if (obj.gameObject.GetComponent<ParteInimigo>()){
 			obj=c.gameObject.GetComponent<ParteInimigo>().GetPai();
 		}
-		foreach (GameObject i in inimigosAtivar){
-			if (i==obj){
+		foreach (GameObject inimigo in inimigosAtivar){
+			if (inimigo==obj){
 				// Each matching contact adds one more component; Stay calls can fire on many
 				// frames.
 				gameObject.AddComponent<SensorDestroyInimigos>();

@@ -14,8 +14,8 @@ public class EixoLancaMover : MonoBehaviour {
 	/// </summary>
 	void FixedUpdate () {
 		transform.Rotate(rodar * Time.deltaTime);
-		foreach(GameObject i in pts ){
-			i.transform.rotation = transform.parent.transform.rotation;
+		foreach(GameObject pt in pts ){
+			pt.transform.rotation = transform.parent.transform.rotation;
 		}
 	}
 }

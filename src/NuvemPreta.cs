@@ -50,12 +50,12 @@ public class NuvemPreta : MonoBehaviour {
     private void startar()
     {
         System.Random r = new System.Random();
-        foreach (Animation i in luzNuvem)
+        foreach (Animation luz in luzNuvem)
         {
-            i["NUvemPretaRaio"].time = 0;
+            luz["NUvemPretaRaio"].time = 0;
             // Each light flash runs at a random speed from 0.95 to 1.85.
-            i["NUvemPretaRaio"].speed = 0.95f + r.Next(0, 10) * 0.1f;
-            i.Play();
+            luz["NUvemPretaRaio"].speed = 0.95f + r.Next(0, 10) * 0.1f;
+            luz.Play();
         }
         raios.Play();
         trovao.Play();

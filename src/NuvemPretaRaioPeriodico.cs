@@ -49,11 +49,11 @@ public class NuvemPretaRaioPeriodico : MonoBehaviour {
     private void startar()
     {
         System.Random r = new System.Random();
-        foreach (Animation i in luzNuvem)
+        foreach (Animation luz in luzNuvem)
         {
-            i.Play(animationClip);
-            i[animationClip].time = 0;
-            i[animationClip].speed = 0.95f + r.Next(0, 10) * 0.1f;
+            luz.Play(animationClip);
+            luz[animationClip].time = 0;
+            luz[animationClip].speed = 0.95f + r.Next(0, 10) * 0.1f;
         }
         raios.Play();
         trovao.Play();

@@ -10,7 +10,7 @@ public class NuvemRoxaEmiter : MonoBehaviour {
     public Animation[] luzNuvem;
     public string animationClip;
     private float t, t_delay = 1;
-    private int x;
+    private int luzAtual;
     private System.Random r = new System.Random();
 
 	// Use this for initialization
@@ -41,14 +41,15 @@ public class NuvemRoxaEmiter : MonoBehaviour {
         int aleatorio = r.Next(1, 4);
         for (int i = 0; i < aleatorio; i++)
         {
-            // x carries over between calls, so the flashes cycle through every light in turn.
-            luzNuvem[x].Play(animationClip);
-            luzNuvem[x][animationClip].time = 0;
-            luzNuvem[x][animationClip].speed = 0.8f + r.Next(0, 40) * 0.1f;
-            x++;
-            if (x >= luzNuvem.GetLength(0))
+            // luzAtual carries over between calls, so the flashes cycle through every light in
+            // turn.
+            luzNuvem[luzAtual].Play(animationClip);
+            luzNuvem[luzAtual][animationClip].time = 0;
+            luzNuvem[luzAtual][animationClip].speed = 0.8f + r.Next(0, 40) * 0.1f;
+            luzAtual++;
+            if (luzAtual >= luzNuvem.GetLength(0))
             {
-                x = 0;
+                luzAtual = 0;
             }
         }
         t_delay = r.Next(0, 50) * 0.01f + 0.75f;

@@ -11,12 +11,12 @@ public class PlantasTransportadora : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter2D(Collider2D c1)
     {
-        GameObject i = c1.gameObject;
-        if (i.tag == "robo")
+        GameObject objeto = c1.gameObject;
+        if (objeto.tag == "robo")
         {
             // Always uses the root "Person" object, whichever part of the robot touched the plant.
-            i = GameObject.Find("Person");
-            Raiz.GetComponent<PlantasTransporteTur>().Passageiro = i;
+            objeto = GameObject.Find("Person");
+            Raiz.GetComponent<PlantasTransporteTur>().Passageiro = objeto;
             Raiz.GetComponent<PlantasTransporteTur>().ptAtual = alvo;
         }
     }

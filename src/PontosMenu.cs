@@ -56,14 +56,14 @@ public class PontosMenu : MonoBehaviour {
             d = System.DateTime.Now;
             if (delay < timeVida)
             {
-                foreach (Animation animationState in anim)
+                foreach (Animation animacao in anim)
                 {
                     // Gaps of one second or more are skipped so the animation does not jump.
                     if (t < 1)
                     {
                         // Steps the clip by hand: velocidade 0.001 advances it 0.6 s per real
                         // second.
-                        animationState["numeroEntrar"].time += System.Convert.ToSingle(velocidade * (t / 1f) * 600);
+                        animacao["numeroEntrar"].time += System.Convert.ToSingle(velocidade * (t / 1f) * 600);
                     }
                 }
             }
@@ -95,11 +95,11 @@ public class PontosMenu : MonoBehaviour {
 
     public void inicializar()
     {
-        foreach (Animation animationState in anim)
+        foreach (Animation animacao in anim)
         {
             
-            animationState["numeroEntrar"].time = 0;
-            animationState.Play("numeroEntrar");
+            animacao["numeroEntrar"].time = 0;
+            animacao.Play("numeroEntrar");
         }
     }
 

@@ -16,16 +16,16 @@ public class Screenshots : MonoBehaviour
 		void Start ()
 		{
 				ends=Application.loadedLevelName.ToString();
-				GameObject pi;
+				GameObject ativador;
 		// Loops until none are left, which relies on Ativar removing or renaming each found
 		// object.
 		do {
-			pi = GameObject.Find ("AtivadorObjetos");
-			if (pi != null) {
-					pi.GetComponent<AtivadorObjetos> ().Ativar ();
+			ativador = GameObject.Find ("AtivadorObjetos");
+			if (ativador != null) {
+					ativador.GetComponent<AtivadorObjetos> ().Ativar ();
 			}
 		}
-		while(pi != null);
+		while(ativador != null);
 
 		GameObject.Find ("btPause").renderer.enabled = false;
 		GameObject.Find ("Pontos").renderer.enabled = false;

@@ -99,7 +99,7 @@ public class SensorAcionamentoArma : MonoBehaviour {
 				p.enableEmission=false;
 			}
 			enabled=false;
-			StartCoroutine(MyMethod());
+			StartCoroutine(Esperar());
 			//acionar robo
 			roboFisica.SetActive(true);
 			// Placing the physics robot at the docked visual's position keeps the hand-back free
@@ -115,7 +115,7 @@ public class SensorAcionamentoArma : MonoBehaviour {
 	/// <summary>
 	/// Waits 10 seconds and only writes log lines; nothing that follows depends on it.
 	/// </summary>
-	IEnumerator MyMethod(){
+	IEnumerator Esperar(){
 		Debug.Log("Before Waiting 2 seconds");
 		yield return new WaitForSeconds(10);
 		Debug.Log("After Waiting 2 Seconds");

@@ -35,9 +35,9 @@ public class TiroDestroySoCenario : DestroyInimigos {
 		Destroy (this);
 		Destroy (collider2D);
 
-		foreach (ParticleSystem xx in Parar)
+		foreach (ParticleSystem p in Parar)
 		{
-				xx.enableEmission=false;
+				p.enableEmission=false;
 		}
 			gameObject.AddComponent<SystemDestroy>();
 			gameObject.GetComponent<SystemDestroy>().time = 2;

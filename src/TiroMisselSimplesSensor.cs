@@ -27,9 +27,9 @@ public class TiroMisselSimplesSensor : DestroyInimigos {
 						collider2D.isTrigger = false;
 						rigidbody2D.mass = 20;
 						rigidbody2D.gravityScale = 2;
-						GameObject acc = transform.parent.gameObject;
+						GameObject missel = transform.parent.gameObject;
 						transform.parent = null;
-						acc.transform.parent = transform;
+						missel.transform.parent = transform;
 						rigidbody2D.velocity = new Vector2 (10, 0);
 				}
 	}

@@ -9,7 +9,7 @@ public class VerificadorInimigo : DestroyInimigos {
     private mostrarPontos pontos;
 	public GameObject alvo;
     public int corr=-19;
-    private ArrayList Ar = new ArrayList();
+    private ArrayList marcados = new ArrayList();
     private float timeinicio;
     public bool detectarInimigo = true;
 	void Start () {
@@ -44,21 +44,21 @@ public class VerificadorInimigo : DestroyInimigos {
     void verificador(Collider2D c) {
         if (timeinicio > 2f)
         {
-            GameObject exc = c.gameObject;
+            GameObject inimigo = c.gameObject;
             // Enemy parts are mapped to their parent, so a multi-part enemy counts only once.
-            if (exc.GetComponent<ParteInimigo>())
+            if (inimigo.GetComponent<ParteInimigo>())
             {
-                exc = exc.gameObject.GetComponent<ParteInimigo>().pai;
+                inimigo = inimigo.gameObject.GetComponent<ParteInimigo>().pai;
             }
 
-            // Ar remembers every enemy already marked, so staying inside the trigger never deducts
-            // points twice.
-            if (!Ar.Contains(exc) && ApenasInimigo(exc))
+            // marcados remembers every enemy already marked, so staying inside the trigger never
+            // deducts points twice.
+            if (!marcados.Contains(inimigo) && ApenasInimigo(inimigo))
             {
-                Ar.Add(exc);
-                GameObject obj=(GameObject)Instantiate(alvo, exc.transform.position, alvo.transform.rotation);
+                marcados.Add(inimigo);
+                GameObject obj=(GameObject)Instantiate(alvo, inimigo.transform.position, alvo.transform.rotation);
                 // The spawned marker follows this enemy and removes itself when the enemy is gone.
-                obj.GetComponent<alvoFailed>().alvo = exc.gameObject.transform;
+                obj.GetComponent<alvoFailed>().alvo = inimigo.gameObject.transform;
                 pontos.abater10();
             }
         }

@@ -27,17 +27,17 @@ public class bolaFogo : MonoBehaviour {
         // flying.
         if (tagsExecao != null)
         {
-            foreach (string xii in tagsExecao)
+            foreach (string tagExcecao in tagsExecao)
             {
-                if (xii == c.gameObject.tag)
+                if (tagExcecao == c.gameObject.tag)
                     return;
             }
         }
         if (exececoes != null)
         {
-            foreach (GameObject xii in exececoes)
+            foreach (GameObject excecao in exececoes)
             {
-                if (xii == c.gameObject)
+                if (excecao == c.gameObject)
                     return;
             }
         }
@@ -108,17 +108,17 @@ public class bolaFogo : MonoBehaviour {
 
             if (tagsExecao != null)
             {
-                foreach (string xii in tagsExecao)
+                foreach (string tagExcecao in tagsExecao)
                 {
-                    if (xii == c.gameObject.tag)
+                    if (tagExcecao == c.gameObject.tag)
                         return;
                 }
             }
             if (exececoes != null)
             {
-                foreach (GameObject xii in exececoes)
+                foreach (GameObject excecao in exececoes)
                 {
-                    if (xii == c.gameObject)
+                    if (excecao == c.gameObject)
                         return;
                 }
             }

@@ -75,10 +75,10 @@ public class btMissaoGrupo : MonoBehaviour {
             this.gameObject.GetComponent<AudioSource>().Play();
             animation.Play("iconePastaSelect");
             GameObject[] robos = GameObject.FindGameObjectsWithTag("robo");
-            foreach (GameObject i in robos)
+            foreach (GameObject robo in robos)
             {
                 // Every object tagged robo must have AbrirFase, otherwise this call fails.
-                i.GetComponent<AbrirFase>().sairRe();
+                robo.GetComponent<AbrirFase>().sairRe();
             }
         }
     }

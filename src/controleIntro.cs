@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class controleIntro : MonoBehaviour
 {
-	private	bool abaixarSOm = false;
+	private	bool abaixandoSom = false;
 	//naves
 	public	GameObject	Naves;
 	public	GameObject[]	pointsNaves;//companheiro da nave durante a intro
@@ -51,19 +51,19 @@ public class controleIntro : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(abaixarSOm == true)
+		if(abaixandoSom == true)
 		{
 			// Falls 0.35 per second, so full volume 1 reaches 0 in about 2.9 s.
 			musica1.volume -= (Time.deltaTime*0.35f);
 			if(musica1.volume <= 0)
 			{
-				abaixarSOm = false;
+				abaixandoSom = false;
 			}
 		}
 	}
 	void abaixarSom()
 	{
-		abaixarSOm = true;
+		abaixandoSom = true;
 	}
 	void AtivarImagem()
 	{

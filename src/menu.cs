@@ -35,7 +35,7 @@ public class menu : MonoBehaviour {
         }
         screenLoading.GetComponent<GUITexture>().enabled = false;
         dt = DateTime.Now.AddSeconds(5);
-        GameObject[] cls = GameObject.FindGameObjectsWithTag("botao");
+        GameObject[] botoes = GameObject.FindGameObjectsWithTag("botao");
         alvo = GameObject.Find("alvo" + pag);
         
         foreach (GameObject a in GameObject.FindGameObjectsWithTag("botao"))
@@ -45,7 +45,7 @@ public class menu : MonoBehaviour {
             if(PlayerPrefs.GetInt("F0" + a.name.PadLeft(2,'0') + "LIB",0)==1 || a.transform.name == "1" || a.transform.name == "32")
             {
                 GameObject LED = (GameObject)Instantiate(LedVerde); 
-                foreach (GameObject x in cls)
+                foreach (GameObject x in botoes)
                 {
                     if (x.transform.name == a.transform.name)
                     {
