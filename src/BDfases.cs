@@ -66,7 +66,7 @@ public class BDfases : MonoBehaviour {
 		}
 		for (int i=0; i < fases.Length; i++ ) {
 			if (fases[i] == f && i+1 < fases.Length) {
-				PlayerPrefs.SetInt (fases[i+1].ToString() + "liberada", 1);
+				PlayerPrefs.SetInt (fases[i+1] + "liberada", 1);
 				print(fases [i+1]);	
 			}
 		}

@@ -15,7 +15,7 @@ public class Screenshots : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
-				ends=Application.loadedLevelName.ToString();
+				ends=Application.loadedLevelName;
 				GameObject ativador;
 		// Loops until none are left, which relies on Ativar removing or renaming each found
 		// object.
@@ -45,7 +45,7 @@ public class Screenshots : MonoBehaviour
 }
 private void capturar(){
 		GameObject.Find ("Main Camera").GetComponent<MovArvores> ().MoverArvores ();
-	string path ="C:\\Users\\Usuario\\Desktop\\Imgs\\"+Application.loadedLevelName.ToString()+img.ToString()+".png";
+	string path ="C:\\Users\\Usuario\\Desktop\\Imgs\\"+Application.loadedLevelName+img.ToString()+".png";
 	Application.CaptureScreenshot(path);
 		ends = ends + "#" + path;
 		img++;

@@ -161,7 +161,7 @@ public class controlePerson : ControlTiro {
                     person.GetComponent<SpriteRobo>().SomPropulsorEnable();
                     // Falling: the push grows with downward speed times 0.85. Rising below 0.5 it
                     // is tripled, otherwise kept. Example: vy -2 with Impulso 15500 gives 26350.
-                    Impulso = person.rigidbody2D.velocity.y <= 0 ? -1 * (long)(person.rigidbody2D.velocity.y * Impulso * 0.85f) : (long)(person.rigidbody2D.velocity.y < 0.5f ? Impulso * 3 : Impulso * 1);
+                    Impulso = person.rigidbody2D.velocity.y <= 0 ? -1 * (long)(person.rigidbody2D.velocity.y * Impulso * 0.85f) : (person.rigidbody2D.velocity.y < 0.5f ? Impulso * 3 : Impulso * 1);
                     // A constant 35000 is added so there is always some lift, scaled by the fixed
                     // step.
                     person.transform.rigidbody2D.AddForce(new Vector2(0, (Impulso + 20000 + 15000 ) * Time.fixedDeltaTime));

@@ -139,13 +139,13 @@ public class menu : MonoBehaviour {
                 if (hit.transform.tag == "botao")
                 {
                     bool abriuFase = false;
-                    if (PlayerPrefs.GetInt("F0"+hit.transform.name.ToString().PadLeft(2,'0') + "LIB", 0) == 1 || hit.transform.name=="32" || hit.transform.name=="1")
+                    if (PlayerPrefs.GetInt("F0"+hit.transform.name.PadLeft(2,'0') + "LIB", 0) == 1 || hit.transform.name=="32" || hit.transform.name=="1")
                     {
                         // Buttons numbered at or above liberar stay closed even when unlocked.
                         if (Convert.ToInt16(hit.transform.name) < liberar)
                         {
                             MenuInterFases.iniciaLoading();
-                            Application.LoadLevel("FASE0" + hit.transform.name.ToString().PadLeft(2, '0'));
+                            Application.LoadLevel("FASE0" + hit.transform.name.PadLeft(2, '0'));
                             somAbreFase.Play();
                             abriuFase = true;
                         }

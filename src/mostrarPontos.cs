@@ -157,7 +157,7 @@ public class mostrarPontos : MonoBehaviour {
     public void atualizaPlacar()
     {
         
-        pontosAtuais = pontosAtuais.ToString().PadLeft(4, 'X');
+        pontosAtuais = pontosAtuais.PadLeft(4, 'X');
         string pontosStr = pontos.ToString().PadLeft(4, 'X');
         for (int i = pontosStr.Length-1;i>=0;i--)
         {
